@@ -1403,6 +1403,7 @@ namespace ModCopyAndRename
             this.checkBoxSearchSubDirectories.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxSearchSubDirectories.Name = "checkBoxSearchSubDirectories";
             this.checkBoxSearchSubDirectories.UseVisualStyleBackColor = false;
+            this.checkBoxSearchSubDirectories.CheckedChanged += new System.EventHandler(this.checkBoxSearchSubDirectories_CheckedChanged);
             // 
             // textBoxSourcePath
             // 

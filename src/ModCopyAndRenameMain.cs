@@ -306,7 +306,8 @@ namespace ModCopyAndRename
 					// Unchecked items do not use up a number.
 					startCounter = startCounter + 1;
 					totalFileSize += item.FileSize;
-					totalDuration += item.Duration;
+					if (item.Duration != TimeSpan.MinValue)
+						totalDuration += item.Duration;
 					}
 				// The integer division truncates to whole KB before the decimal step. For example,
 				// 3,500,000 bytes gives 3417 KB, then 3.34 MB, shown as "3 MByte".

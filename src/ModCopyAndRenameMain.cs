@@ -598,7 +598,7 @@ namespace ModCopyAndRename
 			{
 			if (progressForm != null)
 				{
-				progressForm.Close();
+				progressForm.Dispose();
 				progressForm = null;
 				}
 			this.Enabled = true;

@@ -271,6 +271,7 @@ namespace ModCopyAndRename
             WriteStringSetting(regKey, "Name", this.Name);
             WriteStringSetting(regKey, "Pattern", this.Pattern);
             this.WriteIntSetting(regKey, "NummerCount", this.NummerLength);
+            regKey.Close();
             return (true);
         }
         #endregion

@@ -256,6 +256,9 @@ namespace ModCopyAndRename.Tests
                         window.Type("textBoxMuster", "{c} {n}.mpg");
                         window.Get<NumericUpDown>("numericUpDown").Value = 6;
                     }
+                    // The next start is another process: it reads what Mono wrote to its registry files.
+                    string stored = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono/registry/CurrentUser/software/lannonor/modcopyandrename/values.xml");
+                    Assert.Contains(folder.Path, File.ReadAllText(stored));
                     using (Window window = new Window(null))
                     {
                         Assert.Equal(folder.Path, window.Get<TextBox>("textBoxSourcePath").Text);

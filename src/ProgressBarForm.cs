@@ -90,7 +90,6 @@ namespace ModCopyAndRename
             // ProgressBarForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-            this.ClientSize = new System.Drawing.Size(437, 111);
             this.ControlBox = false;
             this.Controls.Add(this.labelText2);
             this.Controls.Add(this.progressBar);
@@ -104,6 +103,7 @@ namespace ModCopyAndRename
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Copy files...";
+            this.ClientSize = new System.Drawing.Size(437, 111);
             this.ResumeLayout(false);
         }
         #endregion

@@ -162,7 +162,9 @@ namespace ModCopyAndRename.Tests
                         window.Link("linkLabelSelectAll");
                         window.Click("buttonMake");
                         Form progress = Application.OpenForms.OfType<ProgressBarForm>().Single();
-                        ((Button)progress.Controls.Find("buttonCancel", true).Single()).PerformClick();
+                        Button cancel = (Button)progress.Controls.Find("buttonCancel", true).Single();
+                        Assert.True(progress.ClientRectangle.Contains(cancel.Bounds), cancel.Bounds + " outside " + progress.ClientRectangle);
+                        cancel.PerformClick();
                         window.WaitFor(() => window.Form.Enabled && window.Messages.Count > 0);
                         Assert.Equal(new[] { Window.Message("msgCopyAbort1", 1) }, window.Messages);
                     }

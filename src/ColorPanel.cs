@@ -38,8 +38,11 @@ namespace ModCopyAndRename
         {
             base.OnPaintBackground(e);
             // The brush is built from the current size on every paint. A width or height of 0
-            // makes the LinearGradientBrush constructor throw ArgumentException.
+            // would make the LinearGradientBrush constructor throw ArgumentException, so such a
+            // panel paints no gradient.
             Rectangle rect = new Rectangle(0,0,this.Size.Width,this.Size.Height);
+            if (rect.Width == 0 || rect.Height == 0)
+                return;
             LinearGradientBrush brush = new LinearGradientBrush( rect, Color.LightBlue, Color.White, LinearGradientMode.BackwardDiagonal);
             try
             {

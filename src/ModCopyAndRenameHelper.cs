@@ -234,6 +234,7 @@ namespace ModCopyAndRename
             this.Name = this.ReadStringSetting(regKey, "Name", Settings.defaultName);
             this.Pattern = this.ReadStringSetting(regKey, "Pattern", Settings.defaultPattern);
             this.NummerLength = this.ReadIntSetting(regKey, "NummerCount", 4);
+            regKey.Close();
             return (true);
         }
         private Int32 ReadIntSetting(Microsoft.Win32.RegistryKey regKey, String name, Int32 defaultValue)

@@ -495,6 +495,8 @@ namespace ModCopyAndRename
 					backgroundWorker.ReportProgress(0, ev);
 					// wait for signal from main thread that init could be done
 					mre.WaitOne();
+					// A name from {f} can hold the source's subfolder, which is created here.
+					Directory.CreateDirectory(Path.GetDirectoryName(destFilePath));
 					// overwrite is false, so a destination that appeared after the pre-check
 					// throws and ends the loop in the catch below.
 					File.Copy(srcFilePath, destFilePath, false);
@@ -557,7 +559,7 @@ namespace ModCopyAndRename
 		private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
 			{
 			ProtokollEventArgs ev = (ProtokollEventArgs)e.UserState;
-			Mutex mutex = new System.Threading.Mutex(true, "ModCopyAndRename_Mutex");
+			Mutex mutex = new System.Threading.Mutex(false, "ModCopyAndRename_Mutex");
 			mutex.WaitOne();
 			switch (ev.Type)
 				{
@@ -589,6 +591,7 @@ namespace ModCopyAndRename
 					break;
 				}
 			mutex.ReleaseMutex();
+			mutex.Close();
 			// This must run for every event type; otherwise a worker waiting after InitProgress,
 			// ProgressValue or EndProgress never continues.
 			mre.Set();

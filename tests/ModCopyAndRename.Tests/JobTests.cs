@@ -197,12 +197,19 @@ namespace ModCopyAndRename.Tests
                         window.Click("buttonMake");
                         window.WaitFor(() => window.Form.Enabled && window.Messages.Count > 0);
                         Assert.Equal(new[] { Window.Message("msgFilesCopy", 2) }, window.Messages);
+                        // {f} keeps a file's subfolder, which the copy creates in the output folder.
+                        window.Messages.Clear();
+                        window.Type("textBoxMuster", "{f}");
+                        window.Click("buttonMake");
+                        window.WaitFor(() => window.Form.Enabled && window.Messages.Count > 0);
+                        Assert.Equal(new[] { Window.Message("msgFilesCopy", 2) }, window.Messages);
                     }
                 });
                 string output = Path.Combine(target.Path, "Trip");
-                Assert.Equal(new[] { "Trip - 01.mpeg", "Trip - 02.mpeg" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "Trip - 01.mpeg", "Trip - 02.mpeg", "a.mod" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
                 Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(Path.Combine(output, "Trip - 01.mpeg")));
                 Assert.Equal(File.ReadAllBytes(c), File.ReadAllBytes(Path.Combine(output, "Trip - 02.mpeg")));
+                Assert.Equal(File.ReadAllBytes(c), File.ReadAllBytes(Path.Combine(output, "sub", "c.mod")));
             }
         }
 

@@ -222,7 +222,7 @@ namespace ModCopyAndRename
 			foreach (string fullPath in arrFiles)
 				{
 				FileInfo fileinfo = new FileInfo(fullPath);
-				MOI_File modFile = new MOI_File(fullPath);
+				MOI_File moiFile = new MOI_File(fullPath);
 				ListViewItemInformation item = new ListViewItemInformation();
 				if (subPath.Length > 0)
 					item.Text = subPath + Path.DirectorySeparatorChar + fileinfo.Name;
@@ -233,18 +233,18 @@ namespace ModCopyAndRename
                 item.SubItems.Add(string.Empty); // destination
 				// If no recording time was read from the file, the file's last write time is used
 				// for the date column and for the day selection.
-				if (modFile.CreationTime != DateTime.MinValue)
+				if (moiFile.CreationTime != DateTime.MinValue)
 					{
-					item.CreationTime = modFile.CreationTime;
-					item.SubItems.Add(modFile.CreationTimeDisplay);
+					item.CreationTime = moiFile.CreationTime;
+					item.SubItems.Add(moiFile.CreationTimeDisplay);
 					}
 				else
 					{
 					item.CreationTime = fileinfo.LastWriteTime;
 					item.SubItems.Add(fileinfo.LastWriteTime.ToString());
 					}
-				item.Duration = modFile.Duration;
-				item.SubItems.Add(modFile.DurationDisplay);
+				item.Duration = moiFile.Duration;
+				item.SubItems.Add(moiFile.DurationDisplay);
 				item.FileSize = fileinfo.Length;
 				item.SubItems.Add(fileinfo.Length.ToString("N0", CultureInfo.CurrentCulture));
 				item.Checked = false;
@@ -277,7 +277,7 @@ namespace ModCopyAndRename
 		private void SetDestinationName()
 			{
 			string newFilename = textBoxNewName.Text;
-			string btimStylePattern = textBoxMuster.Text;
+			string pattern = textBoxMuster.Text;
 			// numericUpDown allows 1 to 20 digits. A value of 4 gives "0000", so counter 3 becomes
 			// "0003"; larger numbers are not cut, so 12345 stays "12345".
 			string formatZeroString = new string('0', (int)numericUpDown.Value);
@@ -297,7 +297,7 @@ namespace ModCopyAndRename
 					// the subfolder and a separator), and {c} is the padded counter. For example,
 					// "{n}_{c}.mod" with "Holiday" for the third checked item gives
 					// "Holiday_0003.mod".
-					string destinationName = btimStylePattern;
+					string destinationName = pattern;
 					destinationName = destinationName.Replace("{n}", newFilename);
 					destinationName = destinationName.Replace("{f}", item.Text);
 					destinationName = destinationName.Replace("{c}", startCounter.ToString(formatZeroString));
@@ -854,10 +854,10 @@ namespace ModCopyAndRename
 			{
 			try
 				{
-				string myDirectoryname = Path.GetDirectoryName(Application.ExecutablePath);
-				myDirectoryname = myDirectoryname + Path.DirectorySeparatorChar + "ModCopyAndRename.htm";
-				if (File.Exists(myDirectoryname))
-					Process.Start(myDirectoryname);
+				string helpFilePath = Path.GetDirectoryName(Application.ExecutablePath);
+				helpFilePath = helpFilePath + Path.DirectorySeparatorChar + "ModCopyAndRename.htm";
+				if (File.Exists(helpFilePath))
+					Process.Start(helpFilePath);
 				else
 					Process.Start("https://homepage.example/project");
 				}
@@ -945,8 +945,8 @@ namespace ModCopyAndRename
 			// a subfolder, so it is combined with the source root.
 			if (listView.SelectedItems.Count != 1)
 				return;
-			string filenamex = Path.Combine(textBoxSourcePath.Text, listView.SelectedItems[0].Text);
-			axWindowsMediaPlayer.URL = filenamex;
+			string filePath = Path.Combine(textBoxSourcePath.Text, listView.SelectedItems[0].Text);
+			axWindowsMediaPlayer.URL = filePath;
 			}
 		#endregion
 

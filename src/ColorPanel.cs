@@ -43,14 +43,9 @@ namespace ModCopyAndRename
             Rectangle rect = new Rectangle(0,0,this.Size.Width,this.Size.Height);
             if (rect.Width == 0 || rect.Height == 0)
                 return;
-            LinearGradientBrush brush = new LinearGradientBrush( rect, Color.LightBlue, Color.White, LinearGradientMode.BackwardDiagonal);
-            try
+            using (LinearGradientBrush brush = new LinearGradientBrush( rect, Color.LightBlue, Color.White, LinearGradientMode.BackwardDiagonal))
             {
                 e.Graphics.FillRectangle(brush, rect);
-            }
-            finally
-            {
-                if (brush != null) ((IDisposable)brush).Dispose();
             }
         }
         #endregion

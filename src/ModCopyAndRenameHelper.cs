@@ -46,10 +46,7 @@ namespace ModCopyAndRename
             ListViewItemInformation item1 = (ListViewItemInformation)x;
             ListViewItemInformation item2 = (ListViewItemInformation)y;
 
-            DateTime l_Value1 = item1.CreationTime;
-            DateTime l_Value2 = item2.CreationTime;
-
-            compareResult = System.DateTime.Compare(l_Value1, l_Value2);
+            compareResult = System.DateTime.Compare(item1.CreationTime, item2.CreationTime);
             if (OrderOfSort  == SortOrder.Ascending)
             {
                 // Return Ergebniss.

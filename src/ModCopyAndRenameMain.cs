@@ -311,7 +311,7 @@ namespace ModCopyAndRename
 					}
 				// The integer division truncates to whole KB before the decimal step. For example,
 				// 3,500,000 bytes gives 3417 KB, then 3.34 MB, shown as "3 MByte".
-				decimal dezMegaBytes = (decimal)(totalFileSize / 1024);
+				decimal dezMegaBytes = totalFileSize / 1024;
 				dezMegaBytes = dezMegaBytes / 1024;
 				labelSizeInfo.Text = string.Format("{0:N0} MByte", dezMegaBytes);
 				labelDuration.Text = totalDuration.ToString();
@@ -444,7 +444,6 @@ namespace ModCopyAndRename
 			// The comparison ignores case, as Windows paths do.
 			if (srcPath.ToLowerInvariant() == destPath.ToLowerInvariant())
 				{
-				ev = new ProtokollEventArgs();
 				ev.Text1 = Resources.msgSourceAndDestinationEqual;
 				ev.Type = ProtokollType.Error;
 				backgroundWorker.ReportProgress(0, ev);
